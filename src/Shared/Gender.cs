@@ -1,0 +1,8 @@
+namespace MatchThree.Shared
+{
+    public enum Gender
+    {
+        None,
+        Male
+    }
+}

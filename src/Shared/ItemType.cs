@@ -1,0 +1,13 @@
+namespace MatchThree.Shared
+{
+    public enum ItemType
+    {
+        None,
+        Coin,
+        HorizontalBomb,
+        VerticalBomb,
+        Dynamite,
+        ColorBomb,
+        Live
+    }
+}
