@@ -70,9 +70,13 @@ namespace MagicOnion.Client
             return (T)(object)clone;
         }
 
+        /// <summary>
+        /// path ("Service/Method") is not read here: the call goes on the Method that
+        /// requestMethod hands to CreateResponseContext.
+        /// </summary>
         protected UnaryResult<TResponse> InvokeAsync<TRequest, TResponse>(string path, TRequest request, Func<RequestContext, ResponseContext> requestMethod)
         {
-            var context = new RequestContext(path, request, callInvoker, host, option, serializerOptions);
+            var context = new RequestContext(request, callInvoker, host, option, serializerOptions);
             return new UnaryResult<TResponse>(((ResponseContext<TResponse>)requestMethod(context)).ResponseAsync);
         }
     }
@@ -97,9 +101,8 @@ namespace MagicOnion.Client
 
     public sealed class RequestContext
     {
-        internal RequestContext(string methodPath, object request, CallInvoker callInvoker, string host, CallOptions callOptions, MessagePackSerializerOptions serializerOptions)
+        internal RequestContext(object request, CallInvoker callInvoker, string host, CallOptions callOptions, MessagePackSerializerOptions serializerOptions)
         {
-            MethodPath = methodPath;
             Request = request;
             CallInvoker = callInvoker;
             Host = host;
@@ -107,10 +110,6 @@ namespace MagicOnion.Client
             SerializerOptions = serializerOptions;
         }
 
-        /// <summary>
-        /// "Service/Method", as the generated client names the call.
-        /// </summary>
-        public string MethodPath { get; }
         public object Request { get; }
         public CallInvoker CallInvoker { get; }
         public string Host { get; }
